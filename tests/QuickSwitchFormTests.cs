@@ -22,7 +22,7 @@ namespace QuickSwitch.Tests
 
         public void Dispose()
         {
-            form.Dispose();
+            form?.Dispose();
         }
 
         // enable is null for a missing qshwenable.txt; bKey false leaves out the set_pwmgr key.
