@@ -56,7 +56,7 @@ namespace QuickSwitch
                 if (process.Id != current.Id)
                 {
                     //Make sure that the process is running from the exe file. 
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName)
+                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
                     {
                         //Return the other process instance.  
                         return process;
@@ -279,11 +279,11 @@ namespace QuickSwitch
             HWSTATUS.SetValue(strUpdate, 3 + indexHW);
             foreach (string strIndex in HWSTATUS)
             {
-                // Every field is followed by one space, so the result ends with a space; e.g.
-                // fields a, b, c become "a b c ".
+                // Every field is followed by one space; the last one is dropped on return, so e.g.
+                // fields a, b, c become "a b c".
                 strToReturn += strIndex + " ";
             }
-            return strToReturn;
+            return strToReturn.Remove(strToReturn.Length - 1);
         }
 
         private bool NotifyAcpiOsd()
@@ -296,6 +296,7 @@ namespace QuickSwitch
             RegistryKey rkSetting = rkSwtich.OpenSubKey(@"acpiosd\set_pwmgr", true);
             if (rkSetting == null)
             {
+                rkSwtich.Close();
                 return false;
             }
             // Signals the helper that pwmgr.txt has changed.
@@ -386,7 +387,9 @@ namespace QuickSwitch
 
         private void MoveFrame(bool bRight)
         {
-            // Steps at least once and wraps 3 to 0 or 0 to 3, skipping disabled radios.
+            // Steps at least once and wraps 3 to 0 or 0 to 3, skipping disabled radios. When no
+            // radio is present the frame stays where it is.
+            if (!bWifiEnable && !bBluetoothEnable && !bGPSEnable && !b35GEnable) return;
             do
             {
                 if (bRight)

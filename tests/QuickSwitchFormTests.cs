@@ -53,10 +53,9 @@ namespace QuickSwitch.Tests
             return (form.Controls["FramePB"].Location.X - 6) / 88;
         }
 
-        // The panel ends each line it writes with a space.
         string Status()
         {
-            return File.ReadAllLines(Folder + @"\pwmgr.txt")[0].TrimEnd();
+            return File.ReadAllLines(Folder + @"\pwmgr.txt")[0];
         }
 
         object Signal()
@@ -148,6 +147,9 @@ namespace QuickSwitch.Tests
                 Assert.Equal(Off, Shown(i));
             }
             Assert.Equal("0 0 0 1 1 1 1 0", Status());
+            Key(Keys.Right);
+            Key(Keys.Left);
+            Assert.Equal(0, Framed());
         }
 
         [Fact]
