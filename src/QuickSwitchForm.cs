@@ -277,11 +277,11 @@ namespace QuickSwitch
             string strUpdate = bOn ? "1" : "0";
             // Radio index 0..3 maps to field 3..6; e.g. GPS (2) sets field 5.
             HWSTATUS.SetValue(strUpdate, 3 + indexHW);
-            foreach (string strIndex in HWSTATUS)
+            foreach (string strField in HWSTATUS)
             {
                 // Every field is followed by one space; the last one is dropped on return, so e.g.
                 // fields a, b, c become "a b c".
-                strToReturn += strIndex + " ";
+                strToReturn += strField + " ";
             }
             return strToReturn.Remove(strToReturn.Length - 1);
         }
@@ -291,18 +291,18 @@ namespace QuickSwitch
             //set reg value to inform AcpiOSD
 
             //compatible to Vista and Window7 x64
-            RegistryKey rkSwtich = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+            RegistryKey rkSoftware = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
             // Returns false without writing anything when the helper's key is absent.
-            RegistryKey rkSetting = rkSwtich.OpenSubKey(@"acpiosd\set_pwmgr", true);
+            RegistryKey rkSetting = rkSoftware.OpenSubKey(@"acpiosd\set_pwmgr", true);
             if (rkSetting == null)
             {
-                rkSwtich.Close();
+                rkSoftware.Close();
                 return false;
             }
             // Signals the helper that pwmgr.txt has changed.
             rkSetting.SetValue("value", 1);
             rkSetting.Close();
-            rkSwtich.Close();
+            rkSoftware.Close();
             return true;
         }
 
