@@ -103,11 +103,11 @@ namespace QuickSwitch
                 srHW.Close();
                 fsHW.Close();
                 // Space-separated fields: Wifi, Bluetooth, GPS, 3.5G; only "1" means present.
-                string[] HWLIST = HWStatus.Split(' ', ' ', ' ');
-                bWifiEnable = (string)HWLIST.GetValue(0) == "1";
-                bBluetoothEnable = (string)HWLIST.GetValue(1) == "1";
-                bGPSEnable = (string)HWLIST.GetValue(2) == "1";
-                b35GEnable = (string)HWLIST.GetValue(3) == "1";
+                string[] HWLIST = HWStatus.Split(' ');
+                bWifiEnable = HWLIST[0] == "1";
+                bBluetoothEnable = HWLIST[1] == "1";
+                bGPSEnable = HWLIST[2] == "1";
+                b35GEnable = HWLIST[3] == "1";
 
                 if (!bWifiEnable) WifiPB.Enabled = false;
                 if (!bBluetoothEnable) BluetoothPB.Enabled = false;
@@ -155,7 +155,7 @@ namespace QuickSwitch
             int FieldIndex = 0;
             // Fields 3 to 6 hold Wifi, Bluetooth, GPS and 3.5G, with "1" meaning on. Other fields
             // are kept as read and written back unchanged.
-            string[] HWSTATUS = strHWstatus.Split(' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ');
+            string[] HWSTATUS = strHWstatus.Split(' ');
             foreach (string strHWPower in HWSTATUS)
             {
          
@@ -273,10 +273,10 @@ namespace QuickSwitch
         private string PreparePowerSetting(int indexHW, bool bOn)
         {
             string strToReturn = "";
-            string[] HWSTATUS = strHWstatus.Split(' ', ' ', ' ', ' ', ' ', ' ', ' ', ' ');
+            string[] HWSTATUS = strHWstatus.Split(' ');
             string strUpdate = bOn ? "1" : "0";
             // Radio index 0..3 maps to field 3..6; e.g. GPS (2) sets field 5.
-            HWSTATUS.SetValue(strUpdate, 3 + indexHW);
+            HWSTATUS[3 + indexHW] = strUpdate;
             foreach (string strField in HWSTATUS)
             {
                 // Every field is followed by one space; the last one is dropped on return, so e.g.
