@@ -31,8 +31,7 @@ namespace QuickSwitch
 
         public QuickSwitchForm()
         {
-            Process running = QuickSwitchForm.RunningInstance();
-            if (running != null)
+            if (RunningInstance() != null)
             {
                 throw new QuickSwitchRunningException();
             }
@@ -78,7 +77,7 @@ namespace QuickSwitch
 
             // Must run first: GetCurrentHWStatus only reads fields for enabled radios, and
             // UpdateStatusPic depends on both.
-            ReadHWEnable();//
+            ReadHWEnable();
             GetCurrentHWStatus();// required all HW settings
             UpdateStatusPic();
         }
@@ -250,7 +249,7 @@ namespace QuickSwitch
         {
       
             // Rebuilds the whole status line so the other fields survive the rewrite.
-            strHWstatus = PreparePowerSetting(indexHW, bOn);//
+            strHWstatus = PreparePowerSetting(indexHW, bOn);
 
             //power setting
             string ProgramFileFullName;
@@ -361,7 +360,7 @@ namespace QuickSwitch
 
             // Enter closes the panel, Left and Right move the frame over enabled radios, and Space
             // toggles the framed one.
-            if (e.KeyData == (Keys.Enter))
+            if (e.KeyData == Keys.Enter)
                 QuitApplication();
             else if (e.KeyData == Keys.Left)
                 MoveFrame(false);
